@@ -1,0 +1,11 @@
+using System;
+
+namespace Keysight.ObtPhysics.SigAcq
+{
+   /// <summary>
+   /// Call signature for an event waiting to arm trigger function
+   /// </summary>
+   /// <param name="sender">Instance of object calling the delegate function</param>
+   /// <param name="args">the event arguments</param>
+   public delegate void FireWaitingToArmTriggerDelegate( object sender, EventArgs args );
+}
