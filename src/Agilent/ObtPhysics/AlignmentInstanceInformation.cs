@@ -48,7 +48,7 @@ namespace Agilent.ObtPhysics
         /// Alignment PIM object - helps simplify and consolidate code from all clients
         /// that used to do this sort of thing up front - Peach
         /// </summary>
-        public IMpa.PimObject Pim;
+        public PimObject Pim;
 
         /// <summary>
         /// Setup value from ALIGN_SETUP.XML (set to 0 if not defined)

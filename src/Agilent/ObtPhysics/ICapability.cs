@@ -1,7 +1,5 @@
 using Agilent.SAPhysics;
-using Agilent.Physics.AbortHandler;
 using Agilent.SAPhysics.PowerServo;
-using Agilent.ObtPhysics.IMpa;
 
 namespace Agilent.ObtPhysics
 {

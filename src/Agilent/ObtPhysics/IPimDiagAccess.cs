@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using Agilent.SAPhysics;
-using Agilent.PhysicsServices.AssemblyHeaders;
 using Agilent.SAPhysics.PhysicsHardwareStatistics;
 
 namespace Agilent.ObtPhysics

@@ -7,10 +7,8 @@ using System.Reflection;
 using System.Xml;
 using System.Xml.Serialization;
 using Agilent.SAPhysics;
-using Agilent.SAPhysics.Interfaces10;
-using Agilent.SAPhysics.Interfaces20;
 using Keysight.M9000.PowerSpectralEngine;
-using Agilent.ObtPhysics.IMpa;
+using PowerRanging = Agilent.SAPhysics.PowerRanging;
 
 
 namespace Agilent.ObtPhysics

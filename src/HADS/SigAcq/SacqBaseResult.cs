@@ -1,14 +1,10 @@
 using Agilent.SAPhysics;
-using Agilent.SAPhysics.Interfaces13;
-using Agilent.SAPhysics.Interfaces20;
-using Agilent.SAPhysics.Interfaces10;
 using Agilent.SAPhysics.DSPSignal;
 using Agilent.SAPhysics.CapturePlayback;
 using Agilent.Physics;
 using M900x = Keysight.M9000;
 using PSA = Keysight.M9000.PowerSpectralEngine;
 //! Analog FPGA Interface Definition
-using FM = Keysight.M9000.FPGA;
 
 namespace HADS.SigAcq
 {

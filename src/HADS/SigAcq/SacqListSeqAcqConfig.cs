@@ -5,7 +5,6 @@ using Keysight.M9000.PowerSpectralEngine;
 using Agilent.SAPhysics.DSPSignal;
 using Agilent.SAPhysics.CapturePlayback;
 using Agilent.Physics;
-using Keysight.ObtPhysics.IQ;
 using M900x = Keysight.M9000;
 
 namespace HADS.SigAcq

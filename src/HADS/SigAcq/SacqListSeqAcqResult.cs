@@ -1,11 +1,8 @@
 using Agilent.SAPhysics;
-using Agilent.SAPhysics.Interfaces13;
 using Agilent.SAPhysics.DSPSignal;
 using Agilent.SAPhysics.PowerRanging;
 using Keysight.M9000.PowerSpectralEngine;
-using Agilent.SAPhysics.Interfaces10;
 using Agilent.Physics;
-using Agilent.SAPhysics.Interfaces20;
 
 namespace HADS.SigAcq
 {

@@ -1,15 +1,8 @@
 using Agilent.SAPhysics;
-using Agilent.SAPhysics.Interfaces10;
-using Agilent.SAPhysics.Interfaces13;
-using Agilent.SAPhysics.Interfaces20;
 using Agilent.SAPhysics.PowerRanging;
-using Agilent.Physics.AbortHandler;
 using Agilent.SAPhysics.DSPSignal;
-using Agilent.PhysicsServices;
-using Agilent.SAPhysics.SAGlitch;
 using Keysight.M9000.PowerSpectralEngine;
 using Agilent.Physics;
-using InterOpBSS = Agilent.SAPhysics.Interfaces10.BackSubtractScalesGuts;
 
 namespace HADS.SigAcq
 {

@@ -16,9 +16,6 @@ using System.Threading;
 
 using Agilent.Physics;
 using Agilent.SAPhysics.AssemblyUpdate;
-using Agilent.SAPhysics.ClockReference;
-using Agilent.SAPhysics.InterfaceLibrary;
-using Agilent.SAPhysics.VersionInformation;
 
 namespace Keysight.ObtPhysics
 {

@@ -1,0 +1,8 @@
+// Stand-in for the maker's Agilent.SAPhysics.SteppedBuckets assembly, which can't be had here.
+// Written from this project's callers: only the types that they name.
+namespace Agilent.SAPhysics.SteppedBuckets
+{
+    public class SteppedBucketsParameters
+    {
+    }
+}
