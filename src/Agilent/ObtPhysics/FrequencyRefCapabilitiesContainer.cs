@@ -22,7 +22,7 @@ namespace Agilent.ObtPhysics
 
         private string m_RefFreqSourceString;
         /// <summary>
-        /// The parsed form of the source list; the string form is only written, never read back.
+        /// The parsed form of the source list; the string form is what XML reads and writes.
         /// </summary>
         private FrequencyReferenceType[] m_RefFreqSource;
 
@@ -68,11 +68,12 @@ namespace Agilent.ObtPhysics
         }
 
         /// <summary>
-        /// Write-only: each token must match a FrequencyReferenceType name exactly, with case, or
+        /// Each token must match a FrequencyReferenceType name exactly, with case, or
         /// Enum.Parse throws and RefFreqSource is left unchanged.
         /// </summary>
         public string RefFreqSourceString
         {
+            get { return m_RefFreqSourceString; }
             set
             {
                 m_RefFreqSourceString = value;

@@ -2112,11 +2112,10 @@ namespace Agilent.ObtPhysics
             SweptDifCapabilitiesContainer container = null;
             foreach (DifCapabilitiesContainer capabilityContainer in m_DIFCapabilities)
             {
-                // The first non-null entry must be a SweptDifCapabilitiesContainer; any other type
-                // makes this cast throw. If every entry is null, or the list is empty, null is
-                // returned.
-                container = (SweptDifCapabilitiesContainer)capabilityContainer;
-                if (capabilityContainer != null)
+                // The first SweptDifCapabilitiesContainer is returned; plain DIF containers are
+                // skipped. If there is none, null is returned.
+                container = capabilityContainer as SweptDifCapabilitiesContainer;
+                if (container != null)
                 {
                     break;
                 }                

@@ -56,6 +56,7 @@ namespace Agilent.ObtPhysics
 				List<TriggerConfigurationCapabilityContainer> trigConfigList = new List<TriggerConfigurationCapabilityContainer>();
 				List<RBWNoiseBW> RBWNoiseBWList = new List<RBWNoiseBW>();
 				List<PowerRanging.PowerRangingMode> RangingModesList = new List<PowerRanging.PowerRangingMode>();
+				List<LOCapabilities> LOCapabilitiesList = new List<LOCapabilities>();
 
 				 XmlDocument xmlDoc = new XmlDocument();
 				 // Setting the resolver to null stops the load from fetching external DTDs or
@@ -210,8 +211,7 @@ namespace Agilent.ObtPhysics
 									{
 										using (XmlNodeReader loReader = new XmlNodeReader(node))
 										{
-											LOCapabilities loCaps = (LOCapabilities)LOCapabilities_ser.Deserialize(loReader);
-
+											LOCapabilitiesList.Add((LOCapabilities)LOCapabilities_ser.Deserialize(loReader));
 										}
 										break;
 									}
@@ -285,6 +285,10 @@ namespace Agilent.ObtPhysics
 				hwCapability.SetTrigConfigCapabilities(trigConfigList);
 				hwCapability.SetRbwNoiseBWHashTable(RBWNoiseBWList);
 				hwCapability.RangingModes = RangingModesList.ToArray();
+				foreach (LOCapabilities loCaps in LOCapabilitiesList)
+				{
+					hwCapability.AddLOCapabilities(loCaps);
+				}
 
 				hwCapability.SetTriggerCapabilities(TriggerCapabilitiesList);
 				// Each trigger capabilities container is added one at a time, in the order it
@@ -522,6 +526,11 @@ namespace Agilent.ObtPhysics
 				m_AlcAvailable = internalSourceCapabilitiesContainer.m_AlcAvailable;
 				m_SourceRepeatSupported = internalSourceCapabilitiesContainer.m_SourceRepeatSupported;
 				m_OutputPorts = internalSourceCapabilitiesContainer.m_OutputPorts;
+				m_SyncPXIeSupported = internalSourceCapabilitiesContainer.m_SyncPXIeSupported;
+				m_SyncPXIeID = internalSourceCapabilitiesContainer.m_SyncPXIeID;
+				m_SyncMultipleChassisSupported = internalSourceCapabilitiesContainer.m_SyncMultipleChassisSupported;
+				m_MaxExternalTriggerDelay = internalSourceCapabilitiesContainer.m_MaxExternalTriggerDelay;
+				m_ExternalTriggerDelayPrecision = internalSourceCapabilitiesContainer.m_ExternalTriggerDelayPrecision;
 			}
 		}
 		#endregion
