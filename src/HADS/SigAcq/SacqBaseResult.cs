@@ -217,7 +217,7 @@ namespace HADS.SigAcq
             m_ADCOverRange = source.m_ADCOverRange;
             m_TriggerInterpTimeInSecs = source.m_TriggerInterpTimeInSecs;
             m_TriggerDelayRemainderInSecs = source.m_TriggerDelayRemainderInSecs;
-            // SyncTriggerDelayInSecs is not copied, so a copy keeps its own earlier value.
+            m_SyncTriggerDelayInSecs = source.m_SyncTriggerDelayInSecs;
             m_SweepLength = source.SweepLength;
             m_AuxTriggerDelayInSecs = source.m_AuxTriggerDelayInSecs;
             m_ActualIFType = source.m_ActualIFType;

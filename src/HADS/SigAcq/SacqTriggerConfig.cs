@@ -672,10 +672,7 @@ namespace HADS.SigAcq
 				        m_DelayFireTriggeredState = true;
                     }
 				}
-				else
-				{
-			        newState = m_TriggeredState;
-			    }
+				m_TriggeredState = newState;
 			}
 		}
 		/// <summary>
