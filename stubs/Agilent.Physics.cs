@@ -10,7 +10,6 @@ namespace Agilent.Physics
         Immediate,
         None,
         ExtFront_Trig,
-        ExtRear_Trig,
         Video,
         Line,
         Periodic,
@@ -19,8 +18,7 @@ namespace Agilent.Physics
 
     public enum TriggerSlope
     {
-        Rising,
-        Falling
+        Rising
     }
 
     public enum PeriodTrigSyncSource
@@ -143,7 +141,6 @@ namespace Agilent.Physics
     public enum SignalInput
     {
         RF,
-        ExtMixer,
         BasebandIQ
     }
 

@@ -138,6 +138,10 @@ namespace ObtPhysics.Tests
             Assert.Same(flat, caps.GetDifCapabilitiesContainer("Wideband", true));
             Assert.Null(caps.GetSweptDifCapabilityContainer());
             Assert.Null(caps.GetTriggerCapabilitiesByIndex(0));
+            DifCapabilitiesContainer difCopy = new DifCapabilitiesContainer();
+            difCopy.Copy(narrow);
+            Assert.Equal("Narrowband", difCopy.GetHashTable()["IFType"]);
+            Assert.NotSame(narrow.GetHashTable(), difCopy.GetHashTable());
 
             FrequencyRefCapabilitiesContainer freqRef = new FrequencyRefCapabilitiesContainer { MinExtRefFreq = 1e6, MaxExtRefFreq = 50e6, RefFreqSourceString = "FrequencyReferenceInternal" };
             caps.SetFreqRefCapabilitiesContainer(freqRef);
