@@ -47,8 +47,6 @@ namespace ObtPhysics.Tests
         private void OnMeasurement(object sender, EventArgs e) { Measurement++; }
         private void OnConnection(object sender, EventArgs e) { Connection++; }
 
-        public void Reset() { Status = Hardware = Measurement = Connection = 0; }
-
         public void Dispose() { m_Detach(); }
     }
 
