@@ -52,6 +52,14 @@ namespace ObtPhysics.Tests
         public void ListSequenceConfigCopiesAcquisitionsAndSharesFrontEnd()
         {
             SacqListSeqConfig source = new SacqListSeqConfig { NumAcquisitions = 2, Acquisitions = new[] { Acquisition(2, 1.0), Acquisition(1, 2.0) }, InternalTriggerOutput = true };
+            source.SequencedInputEnabled = source.SequencedOutPutEnabled = source.UseExternalSwitchBox = true;
+            SacqListSeqAcqConfig frontEnd = source.Acquisitions[0];
+            frontEnd.FEGainModeAuto = true;
+            frontEnd.Power = -20;
+            frontEnd.MixerLevelOffset = 3;
+            frontEnd.FEGainState = 2;
+            frontEnd.PeakToAverage = 10;
+            frontEnd.SignalInput = SignalInput.BasebandIQ;
             SacqListSeqConfig copy = new SacqListSeqConfig();
             copy.copyFrom(source);
 
@@ -63,6 +71,10 @@ namespace ObtPhysics.Tests
             SacqListSeqAcqConfig first = copy.Acquisitions[0];
             Assert.Equal(2, copy.NumAcquisitions);
             Assert.True(copy.InternalTriggerOutput);
+            Assert.True(copy.SequencedInputEnabled && copy.SequencedOutPutEnabled && copy.UseExternalSwitchBox);
+            Assert.True(first.FEGainModeAuto);
+            Assert.Equal(new[] { -20.0, 3, 2, 10 }, new[] { first.Power, first.MixerLevelOffset, first.FEGainState, first.PeakToAverage });
+            Assert.Equal(SignalInput.BasebandIQ, first.SignalInput);
             Assert.Equal(2.0, first.PowerAccumulations[1].PwrAccTime);
             Assert.Equal(1.0, first.PowerAccumulations[0].ChannelFilterTaps[0]);
             Assert.Equal(1.0, first.ChannelFilterTaps[0]);

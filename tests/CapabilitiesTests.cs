@@ -148,6 +148,10 @@ namespace ObtPhysics.Tests
             Assert.Equal(50e6, caps.MaxExtRefFreq);
             Assert.Equal(new[] { FrequencyReferenceType.FrequencyReferenceInternal }, caps.GetFreqRefTypes());
             Assert.Equal(1e6, caps.GetFrequencyRefCapabilitiesHashTable()["MinExtRefFreq"]);
+            FrequencyRefCapabilitiesContainer freqRefCopy = new FrequencyRefCapabilitiesContainer();
+            freqRefCopy.Copy(new FrequencyRefCapabilitiesContainer { RefFreqSourceString = "FrequencyReferenceInternal,FrequencyReferenceExternal" });
+            Assert.Equal(2, freqRefCopy.RefFreqSource.Length);
+            Assert.Equal("FrequencyReferenceInternal,FrequencyReferenceExternal", freqRefCopy.RefFreqSourceString);
 
             InternalSourceCapabilitiesContainer source = new InternalSourceCapabilitiesContainer { SyncPXIeSupported = true, SyncPXIeID = 7, SourceListSequence = true };
             caps.SetInternalSourceCapabilitiesContainer(source);

@@ -77,6 +77,8 @@ namespace ObtPhysics.Tests
             Assert.Equal(time, DateUtil.DoubleToDateTime(20121114.1521));
             Assert.Equal(new DateTime(1, 1, 1), DateUtil.DoubleToDateTime(0));
             Assert.Equal(new DateTime(2012, 12, 31, 23, 59, 59), DateUtil.DoubleToDateTime(20121399.999999));
+            Assert.Equal(new DateTime(2012, 11, 30, 12, 0, 0), DateUtil.DoubleToDateTime(20121131.12));
+            Assert.Equal(new DateTime(2013, 2, 28), DateUtil.DoubleToDateTime(20130230));
         }
 
         [Fact]

@@ -60,6 +60,7 @@ namespace Agilent.ObtPhysics
             m_MinExtRefFreq = freqRefCapabilitiesContainer.MinExtRefFreq;
             m_MaxExtRefFreq = freqRefCapabilitiesContainer.MaxExtRefFreq;
             m_RefFreqSource = freqRefCapabilitiesContainer.RefFreqSource;
+            m_RefFreqSourceString = freqRefCapabilitiesContainer.m_RefFreqSourceString;
         }
 
         public Hashtable GetHashTable()

@@ -67,6 +67,9 @@ namespace HADS.SigAcq
 				}
 
 				this.m_InternalTriggerOutput = cfgSource.m_InternalTriggerOutput;
+				this.m_SequencedInputEnabled = cfgSource.m_SequencedInputEnabled;
+				this.m_SequencedOutPutEnabled = cfgSource.m_SequencedOutPutEnabled;
+				this.UseExternalSwitchBox = cfgSource.UseExternalSwitchBox;
 
 				//Allow detaching callbacks
 				this.DataAvailableMethod = cfgSource.DataAvailableMethod;

@@ -324,6 +324,14 @@ namespace HADS.SigAcq
             PreApplyNeeded = src.PreApplyNeeded;
             TransitDelay0 = src.TransitDelay0;
             TransitDelay1 = src.TransitDelay1;
+
+            m_FEGainModeAuto = src.m_FEGainModeAuto;
+            m_Power = src.m_Power;
+            m_MixerLevelOffset = src.m_MixerLevelOffset;
+            m_FEGainState = src.m_FEGainState;
+            m_PeakToAverage = src.m_PeakToAverage;
+            m_SignalInput = src.m_SignalInput;
+            m_SignalPathOptimization = src.m_SignalPathOptimization;
         }
     }
 }

@@ -1362,8 +1362,8 @@ namespace Keysight.ObtPhysics
             int minute = dpValue / 100;
             int second = dpValue - minute * 100;
 
-            // Each field is clamped to its own range, so out-of-range input such as 0 gives year
-            // 1, month 1 and day 1 instead of throwing.
+            // Each field is clamped to its own range, the day to the length of its month, so
+            // out-of-range input such as 0 gives year 1, month 1 and day 1 instead of throwing.
             if (year < 1)
                 year = 1;
             if (year > 9999)
@@ -1376,8 +1376,8 @@ namespace Keysight.ObtPhysics
 
             if (day < 1)
                 day = 1;
-            else if (day > 31)
-                day = 31;
+            else if (day > DateTime.DaysInMonth(year, month))
+                day = DateTime.DaysInMonth(year, month);
 
             if (hour > 23)
                 hour = 23;
