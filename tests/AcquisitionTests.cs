@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
 using Agilent.Physics;
+using Agilent.SAPhysics.CapturePlayback;
 using Agilent.SAPhysics.DSPSignal;
 using Agilent.SAPhysics.PowerRanging;
 using Agilent.SAPhysics.PowerServo;
@@ -306,6 +307,9 @@ namespace ObtPhysics.Tests
             filter.FilterBW = 1;
             Assert.Equal(3.84e6, power.FilterSetting.FilterBW);
             Assert.Same(filter, iq.FilterSetting);
+
+            CapturePlaybackDataSourceEnum source = (CapturePlaybackDataSourceEnum)1;
+            Assert.Equal(source, new CapturePlaybackSettings(0, 0, 10, source, 1, null, null, null, default(DataType)).DataSource);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml.Serialization;
 using Agilent.Physics;
 using Agilent.SAPhysics;
@@ -810,9 +811,9 @@ namespace Agilent.ObtPhysics
                 for (int i = 0; i < impedance.Length; i++)
                 {
                     // Entries are trimmed before parsing, so "50, 75" yields { 50, 75 }.
-                    // double.Parse uses the current culture, and a non-numeric entry throws
-                    // FormatException partway through the loop.
-                    m_RFInputImpedance[i] = double.Parse(impedance[i].Trim());
+                    // double.Parse uses the invariant culture, as the XML file does, and a
+                    // non-numeric entry throws FormatException partway through the loop.
+                    m_RFInputImpedance[i] = double.Parse(impedance[i].Trim(), CultureInfo.InvariantCulture);
                 }
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Resources;
 using System.Reflection;
@@ -78,7 +79,11 @@ namespace Agilent.ObtPhysics
                 {
                      xmlFile = pimAssembly.GetManifestResourceStream("Agilent.ObtPhysics.HWCapabilities.xml");
                 }
-		        xmlDoc.Load(xmlFile);
+		        // The stream is closed once loaded, so the file is not held open.
+		        using (xmlFile)
+		        {
+		            xmlDoc.Load(xmlFile);
+		        }
 				
 				 
                 try
@@ -558,8 +563,8 @@ namespace Agilent.ObtPhysics
 			
 			/// <summary>
 			/// Pairs are read as key, value, key, value. For example, "1e3, 1.06, 3e3, 1.05" gives
-			/// {1000: 1.06, 3000: 1.05}. A repeated bandwidth keeps its last factor. double.Parse
-			/// uses the current culture's number format.
+			/// {1000: 1.06, 3000: 1.05}. A repeated bandwidth keeps its last factor. Numbers are
+			/// read in the invariant culture, as the XML file writes them.
 			/// </summary>
 			private void SetHashTable(string ifBwAndNoiseFactorStrings)
 			{
@@ -570,8 +575,8 @@ namespace Agilent.ObtPhysics
 				// rather than replacing it.
 				for(int i = 0; i < array.Length; i+=2)
 				{
-					double nextKey = double.Parse(array[i].Trim());
-					double nextValue = double.Parse(array[i+1].Trim());
+					double nextKey = double.Parse(array[i].Trim(), CultureInfo.InvariantCulture);
+					double nextValue = double.Parse(array[i+1].Trim(), CultureInfo.InvariantCulture);
 					if(m_HashTable.ContainsKey(nextKey))
 					{
 						m_HashTable[nextKey] = nextValue;

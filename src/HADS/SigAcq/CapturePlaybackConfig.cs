@@ -18,6 +18,7 @@ namespace HADS.SigAcq
             Channel = channel;
             Offset = offset;
             Length = length;
+            DataSource = dataSource;
             GainCompensation = gainCompensation;
             OutputBuffer = outputBuffer;
             CaptureSettings = captureSettings;
@@ -28,6 +29,7 @@ namespace HADS.SigAcq
         public int Channel;
         public long Offset;
         public long Length;
+        public CapturePlaybackDataSourceEnum DataSource;
         public double GainCompensation;
         public object OutputBuffer;
         public object CaptureSettings;

@@ -300,11 +300,15 @@ namespace HADS.SigAcq
             m_ChannelFilterShape = src.m_ChannelFilterShape;
             m_ChannelFilterTapCount = src.m_ChannelFilterTapCount;
 
-            // When src has no taps this object keeps whatever taps it already held.
+            // When src has no taps this object's taps are cleared too.
             if (src.m_ChannelFilterTapsChB != null)
             {
                 m_ChannelFilterTapsChB = new double[src.m_ChannelFilterTapsChB.Length];
                 Array.Copy(src.m_ChannelFilterTapsChB, m_ChannelFilterTapsChB, m_ChannelFilterTapsChB.Length);
+            }
+            else
+            {
+                m_ChannelFilterTapsChB = null;
             }
 
             // The existing trigger object is reused when present, so references handed out earlier

@@ -133,14 +133,17 @@ namespace HADS.SigAcq
             m_ChannelFilterShape = src.m_ChannelFilterShape;
             m_ChannelFilterTapCount = src.m_ChannelFilterTapCount;
 
-            // When src has no taps, this object's current taps are left in place rather than
-            // cleared.
+            // When src has no taps, this object's current taps are cleared too.
             if (src.m_ChannelFilterTapsChA != null)
             {
                 m_ChannelFilterTapsChA = new double[src.m_ChannelFilterTapsChA.Length];
                 // Copies the full source length, which may differ from ChannelFilterTapCount since
                 // the two are stored independently.
                 System.Array.Copy(src.m_ChannelFilterTapsChA, m_ChannelFilterTapsChA, m_ChannelFilterTapsChA.Length);
+            }
+            else
+            {
+                m_ChannelFilterTapsChA = null;
             }
             
             m_GapCount = src.m_GapCount;

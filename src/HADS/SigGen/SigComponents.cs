@@ -38,9 +38,9 @@ namespace HADS.SigGen
                 return this == null;
             }
 
-            // Throws NullReferenceException when TestWaveform is null on this object. Doubles are
-            // compared exactly, so tiny rounding differences count as a change.
-            return TestWaveform.Equals(prevSettings.TestWaveform) &&
+            // A null TestWaveform equals only another null one. Doubles are compared exactly, so
+            // tiny rounding differences count as a change.
+            return string.Equals(TestWaveform, prevSettings.TestWaveform) &&
                 OutputPower == prevSettings.OutputPower &&
                 UseShortWaveform == prevSettings.UseShortWaveform &&
                 ShortTime == prevSettings.ShortTime &&
