@@ -24,7 +24,7 @@ namespace Agilent.ObtPhysics
                 Monitor.Enter(eventHandler);
                 try
                 {
-                    StringBuilder errorMessage = new System.Text.StringBuilder();
+                    StringBuilder errorMessage = new StringBuilder();
                     
                     //get the list of methods attached to the on change event
                     foreach (EventHandler subscriber in eventHandler.GetInvocationList())
@@ -34,7 +34,7 @@ namespace Agilent.ObtPhysics
                         try
                         {
                             //send the event off
-                            subscriber((object)obj,null);
+                            subscriber(obj,null);
                         }
                         catch (System.Exception exc)
                         {
